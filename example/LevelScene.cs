@@ -51,7 +51,7 @@ public class LevelScene
         vehicleCanvas.gameObject.AddComponent<RCCShoot>();
         var bar = Make("Health Bar", vehicleCanvas.transform, false);
         scene.healthBar = bar.AddComponent<RCCPlayerHealthManager>();
-        scene.healthBar.FG = Make("Health Fill", bar.transform).AddComponent<Image>();
+        scene.healthBar.FG = Fill("Health Fill", bar.transform, true);
         bar.SetActive(true);
 
         scene.parkingPoint = Make("Parking Point");
