@@ -137,11 +137,11 @@ public class TransformManager : MonoBehaviour
     }
     /// <summary>
     /// state flips immediately, while Transformation swaps the models only after its 2.5-second
-    /// animation.
+    /// animation. A press while that animation runs is ignored.
     /// </summary>
     public void DoTransform()
     {
-
+        if (transformation.isTransforming) return;
         var Player = GameObject.FindGameObjectWithTag("Player");
         if (state.Equals(currentTransformationState.Robot))
         {

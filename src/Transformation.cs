@@ -20,6 +20,8 @@ public class Transformation : MonoBehaviour
     private GameObject Vehicle;
     private Animator anim;
     private int palyerIndex;
+    // Set while a transformation's 2.5-second animation runs; TransformManager ignores presses then.
+    public bool isTransforming;
 
     
     // Use this for initialization
@@ -52,6 +54,7 @@ public class Transformation : MonoBehaviour
 
     IEnumerator ToCarTranformation()
     {
+        isTransforming = true;
         // The other bool is cleared first so the Animator never sees both set.
         anim.SetBool("ToRobot", false);
         anim.SetBool("ToCar", true);
@@ -80,6 +83,7 @@ public class Transformation : MonoBehaviour
         // ToCar turns MainCamera off and VehicleCam on, and ToRobot does the reverse. The two
         // coroutines must stay mirror images.
         VehicleCam.SetActive(true);
+        isTransforming = false;
     }
 
     public void ToRobot(GameObject robot, GameObject vehicle, int activePlayerIndex)
@@ -102,6 +106,7 @@ public class Transformation : MonoBehaviour
 
     IEnumerator ToRobotTranformation()
     {
+        isTransforming = true;
         anim.SetBool("ToCar", false);
         anim.SetBool("ToRobot", true);
         // The vehicle and its camera go off at once, and the main camera returns only after the
@@ -127,5 +132,6 @@ public class Transformation : MonoBehaviour
         RCCCanvas.interactable = false;
         RCCCanvas.blocksRaycasts = false;
         MainCamera.SetActive(true);
+        isTransforming = false;
     }
 }

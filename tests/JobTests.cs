@@ -62,6 +62,13 @@ public class JobTests : LevelTest
         Assert.Equal(new Vector3(4, 0, 0), Manager.vehicles[0].transform.position);
         Assert.Equal((1f, 0f), (Manager.RCCCanvas.alpha, Manager.RobotCanvas.alpha));
         Assert.False(Manager.RobotCamera.activeInHierarchy);
+
+        Manager.DoTransform();
+        Engine.Run(1);
+        Manager.DoTransform();
+        Engine.Run(3);
+        Assert.True(Manager.robots[0].activeInHierarchy && Manager.RobotCamera.activeInHierarchy);
+        Assert.False(Manager.vehicles[0].activeInHierarchy || Manager.RCCCanvas.gameObject.activeInHierarchy);
     }
 
     [Fact]
