@@ -42,10 +42,11 @@ public class CollisionManager : MonoBehaviour
     private void OnTriggerExit(Collider other)
     {
         time = 0;
+        if (!other.CompareTag("ParkingPoint")) return;
 
         startFillingImage = true;
-        // Any trigger exit kills the running fill, so OnComplete never fires and the gauge
-        // restarts empty.
+        // Leaving the parking point kills the running fill, so OnComplete never fires and the
+        // gauge restarts empty.
         parkingPoint.DOKill();
         parkingPoint.fillAmount = 0;
     }
