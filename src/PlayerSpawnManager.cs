@@ -3,15 +3,15 @@ public class PlayerSpawnManager : MonoBehaviour
 {
     public Transform[] playerPositions;
     public GameObject activePlayer;
-    public void SetPlayerInitailPosition(GameObject Player, int currentLevel)
+    public void SetPlayerInitailPosition(GameObject Player, int levelIndex)
     {
         activePlayer = Player;
-        // The level number indexes playerPositions directly, so it needs an entry for each level.
-        Player.transform.position = playerPositions[currentLevel].position;
-        Player.transform.rotation = playerPositions[currentLevel].rotation;
-        if (currentLevel == 1)
+        // Level 1 is index 0, so playerPositions needs an entry for each level.
+        Player.transform.position = playerPositions[levelIndex].position;
+        Player.transform.rotation = playerPositions[levelIndex].rotation;
+        if (levelIndex == 1)
         {
-            // On level 1 the player stays hidden until ActiveCurrentPlayer runs.
+            // On level 2 the player stays hidden until ActiveCurrentPlayer runs.
             Player.SetActive(false);
         }
 
