@@ -142,10 +142,9 @@ public class TransformManager : MonoBehaviour
     public void DoTransform()
     {
         if (transformation.isTransforming) return;
-        var Player = GameObject.FindGameObjectWithTag("Player");
         if (state.Equals(currentTransformationState.Robot))
         {
-            transformation.ToCar(vehicles[activePalyerIndex].gameObject,robots[activePalyerIndex].gameObject,activePalyerIndex);
+            transformation.ToCar(vehicles[activePalyerIndex],robots[activePalyerIndex],activePalyerIndex);
             state = currentTransformationState.Vehicle;
             HealthManager.instance.iscar = true;
             HealthManager.instance.isrobot = false;
@@ -157,7 +156,7 @@ public class TransformManager : MonoBehaviour
         else
         {
            
-            transformation.ToRobot(robots[activePalyerIndex].gameObject, vehicles[activePalyerIndex].gameObject,activePalyerIndex);
+            transformation.ToRobot(robots[activePalyerIndex], vehicles[activePalyerIndex],activePalyerIndex);
            
             state = currentTransformationState.Robot;
             HealthManager.instance.iscar = false;

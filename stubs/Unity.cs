@@ -39,7 +39,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
         public Transform transform;
-        public GameObject gameObject => this;
         internal List<Component> components = new List<Component>();
         bool activeSelf = true;
 
