@@ -20,10 +20,9 @@ public class RCCPlayerHealthManager : MonoBehaviour
     /// <summary>
     /// Health can go below zero. At zero or below, this only writes a log.
     /// </summary>
-    public void ReduceRCCPlayerHealth(float damageAount)
+    public void ReduceRCCPlayerHealth(float damageAmount)
     {
-        GameManager.Instance.PlayerHealth -= damageAount;
-        GameManager.Instance.PlayerHealth = GameManager.Instance.PlayerHealth;
+        GameManager.Instance.PlayerHealth -= damageAmount;
         FG.fillAmount = GameManager.Instance.PlayerHealth / 300;
         if (GameManager.Instance.PlayerHealth <= 0)
         {
