@@ -19,7 +19,7 @@ public class Transformation : MonoBehaviour
     private GameObject Robot;
     private GameObject Vehicle;
     private Animator anim;
-    private int palyerIndex;
+    private int playerIndex;
     // Set while a transformation's 2.5-second animation runs; TransformManager ignores presses then.
     public bool isTransforming;
 
@@ -35,24 +35,24 @@ public class Transformation : MonoBehaviour
     {
         Vehicle = vehicle;
         Robot = robot;
-        palyerIndex = activePlayerIndex;
+        playerIndex = activePlayerIndex;
         ActionCam.SetActive(true);
         // Uses the same index as TransformManager's robots and vehicles arrays.
-        TransformAnimation[palyerIndex].SetActive(true);
+        TransformAnimation[playerIndex].SetActive(true);
         
-        anim = TransformAnimation[palyerIndex].GetComponent<Animator>();
+        anim = TransformAnimation[playerIndex].GetComponent<Animator>();
         // The animation model takes the robot's pose so the change plays in place.
-        TransformAnimation[palyerIndex].transform.position = Robot.transform.position;
-        TransformAnimation[palyerIndex].transform.rotation = Robot.transform.rotation;
+        TransformAnimation[playerIndex].transform.position = Robot.transform.position;
+        TransformAnimation[playerIndex].transform.rotation = Robot.transform.rotation;
 
         ActionCam.SetActive(true);
         ActionCam.transform.position = Robot.transform.position;
         ActionCam.transform.rotation = Robot.transform.rotation;
        
-        StartCoroutine(ToCarTranformation());
+        StartCoroutine(ToCarTransformation());
     }
 
-    IEnumerator ToCarTranformation()
+    IEnumerator ToCarTransformation()
     {
         isTransforming = true;
         // The other bool is cleared first so the Animator never sees both set.
@@ -68,7 +68,7 @@ public class Transformation : MonoBehaviour
         // where the robot was hidden.
         Vehicle.transform.position = Robot.transform.position;
         Vehicle.transform.rotation = Robot.transform.rotation;
-        TransformAnimation[palyerIndex].SetActive(false);
+        TransformAnimation[playerIndex].SetActive(false);
 
         // The robot canvas stays active but is invisible and ignores clicks.
         RobotCanvas.alpha = 0;
@@ -92,19 +92,19 @@ public class Transformation : MonoBehaviour
         Vehicle = vehicle;
         
         
-        palyerIndex = activePlayerIndex;
-        TransformAnimation[palyerIndex].SetActive(true);
-            anim = TransformAnimation[palyerIndex].GetComponent<Animator>();
-        TransformAnimation[palyerIndex].transform.position = Vehicle.transform.position;
-        TransformAnimation[palyerIndex].transform.rotation = Vehicle.transform.rotation;
+        playerIndex = activePlayerIndex;
+        TransformAnimation[playerIndex].SetActive(true);
+            anim = TransformAnimation[playerIndex].GetComponent<Animator>();
+        TransformAnimation[playerIndex].transform.position = Vehicle.transform.position;
+        TransformAnimation[playerIndex].transform.rotation = Vehicle.transform.rotation;
 
         ActionCam.SetActive(true);
         ActionCam.transform.position = Vehicle.transform.position;
         ActionCam.transform.rotation = Vehicle.transform.rotation;
-        StartCoroutine(ToRobotTranformation());
+        StartCoroutine(ToRobotTransformation());
     }
 
-    IEnumerator ToRobotTranformation()
+    IEnumerator ToRobotTransformation()
     {
         isTransforming = true;
         anim.SetBool("ToCar", false);
@@ -119,7 +119,7 @@ public class Transformation : MonoBehaviour
        
         Robot.transform.position = Vehicle.transform.position;
         Robot.transform.rotation = Vehicle.transform.rotation;
-        TransformAnimation[palyerIndex].SetActive(false);
+        TransformAnimation[playerIndex].SetActive(false);
         
         RobotCanvas.gameObject.SetActive(true);
         RobotCanvas.alpha = 1;
