@@ -1,5 +1,5 @@
-// The start: does Unity's part for one level (its scene, the player loop, the player's taps and
-// collisions) and plays it through as a player would.
+// Does Unity's part for one level (its scene, the player loop, the player's taps and collisions)
+// and plays it through as a player would.
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 

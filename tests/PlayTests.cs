@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test for each job, in the order of the job list.</summary>
-public class JobTests : LevelTest
+/// <summary>One short test for each thing the scripts do when a level is played.</summary>
+public class PlayTests : LevelTest
 {
     [Fact]
     public void Briefing_types_the_description_and_okay_resumes_the_game_and_its_sound()
